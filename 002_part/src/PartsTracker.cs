@@ -5,14 +5,14 @@ using Object = UnityEngine.Object;
 [Serializable]
 public class PartsTracker : MonoBehaviour
 {
-    private mission time;
+    private start time;
     public int partsfinded;
     public int partsneed;
     public int starpart;
 
     public virtual void Awake()
     {
-        time = (mission)Object.FindObjectOfType(typeof(mission));
+        time = (start)Object.FindObjectOfType(typeof(start));
     }
 
 

@@ -5,14 +5,14 @@ using Object = UnityEngine.Object;
 [Serializable]
 public class TimeBonus : MonoBehaviour
 {
-    private mission time;
+    private start time;
     public int timeplus;
 
     public virtual void Awake()
     {
-        // A mission object must exist when this wakes, or the trigger will fail on the null
+        // A start object must exist when this wakes, or the trigger will fail on the null
         // reference.
-        time = (mission)Object.FindObjectOfType(typeof(mission));
+        time = (start)Object.FindObjectOfType(typeof(start));
     }
 
 
