@@ -1,6 +1,7 @@
 // A stand-in for the Unity engine, written for this game's scripts: the immediate-mode GUI, the
 // screen and the mouse. Controls are hit-tested against the frame's click and recorded in place of
 // drawing them.
+using System.Globalization;
 using System.Linq;
 
 namespace UnityEngine
@@ -53,7 +54,7 @@ namespace UnityEngine
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
 		{
-			Vector2? p = Control("HorizontalSlider", position, value.ToString("0.##"), null, true);
+			Vector2? p = Control("HorizontalSlider", position, value.ToString("0.##", CultureInfo.InvariantCulture), null, true);
 			return p == null ? value : Mathf.Lerp(leftValue, rightValue, (p.Value.x - position.x) / position.width);
 		}
 

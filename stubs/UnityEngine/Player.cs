@@ -181,12 +181,14 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float deltaTime, time, timeScale = 1;
+		public static float deltaTime { get; internal set; }
+		public static float time { get; internal set; }
+		public static float timeScale = 1;
 	}
 
 	public static class Application
 	{
-		public static int loadedLevel = -1;
+		public static int loadedLevel { get; internal set; } = -1;
 		/// <summary>Takes effect at the end of the frame.</summary>
 		public static void LoadLevel(int index) => Player.pendingLevel = index;
 		/// <summary>There is no browser or store here: the address is printed.</summary>
