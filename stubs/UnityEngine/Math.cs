@@ -80,7 +80,6 @@ namespace UnityEngine
 	{
 		readonly float[] m;
 		Matrix4x4(float[] m) { this.m = m; }
-		public float this[int row, int column] => m[row * 4 + column];
 		public static readonly Matrix4x4 identity = new Matrix4x4(new float[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 });
 
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)

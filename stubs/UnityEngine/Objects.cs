@@ -21,13 +21,14 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			var map = new Dictionary<Object, Object>();
-			GameObject clone = Clone(original as GameObject ?? ((Component)original).gameObject, null, map);
+			GameObject clone = Clone(GameObjectOf(original), null, map);
 			foreach (Component c in map.Values.OfType<Component>())
 				foreach (FieldInfo f in Fields(c))
 					if (f.GetValue(c) is Object o && map.TryGetValue(o, out Object copy)) f.SetValue(c, copy);
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
-			clone.SetActive(true);
+			clone.activeSelf = true;
+			Player.Wake(clone);
 			return map[original];
 		}
 
@@ -46,13 +47,14 @@ namespace UnityEngine
 			return clone;
 		}
 
+		static GameObject GameObjectOf(Object o) => o as GameObject ?? ((Component)o).gameObject;
 		static FieldInfo[] Fields(Component c) => c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance);
 
 		public static void Destroy(Object obj) => Destroy(obj, 0);
 		/// <summary>Destroys the object at the end of the frame, or t seconds of game time later.</summary>
 		public static void Destroy(Object obj, float t) => Player.doomed.Add((obj, Time.time + t));
 
-		public static void DontDestroyOnLoad(Object target) => (target as GameObject ?? ((Component)target).gameObject).kept = true;
+		public static void DontDestroyOnLoad(Object target) => GameObjectOf(target).kept = true;
 
 		/// <summary>The first live component of that type on an active object.</summary>
 		public static Object FindObjectOfType(Type type) =>
@@ -78,10 +80,12 @@ namespace UnityEngine
 		public Renderer renderer => GetComponent<Renderer>();
 		public bool activeInHierarchy => activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
 
+		/// <summary>Turning on an inactive object wakes what had not woken yet.</summary>
 		public void SetActive(bool value)
 		{
+			bool turnedOn = value && !activeSelf;
 			activeSelf = value;
-			if (value) Player.Wake(this);
+			if (turnedOn) Player.Wake(this);
 		}
 
 		internal Component Attach(Component c)
