@@ -338,7 +338,7 @@ public class GameTests
 		Assert.False(dash.fuel.gameObject.activeSelf);
 		Click("restart");
 		Assert.Equal(2, Application.loadedLevel);
-		dash = Dashboard();
+		Dashboard();
 		Click("exit");
 		Assert.Equal(1, Application.loadedLevel);
 	}
