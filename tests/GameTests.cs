@@ -242,17 +242,20 @@ public class GameTests
 		Assert.Equal((1f, false), (Time.timeScale, AudioListener.pause));
 		Click("pause");
 		Click("menu", 0);
-		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal((1, 1f, false), (Application.loadedLevel, Time.timeScale, AudioListener.pause));
 	}
 
 	[Fact]
-	public void Gui_turned_pause_button_toggles_pause()
+	public void Gui_turned_pause_button_toggles_pause_until_the_scene_is_left()
 	{
 		Open(3);
 		Click("pause");
 		Assert.Equal((0f, true), (Time.timeScale, AudioListener.pause));
 		Click("pause");
 		Assert.Equal((1f, false), (Time.timeScale, AudioListener.pause));
+		Click("pause");
+		Click("Menu");
+		Assert.Equal((4, 1f, false), (Application.loadedLevel, Time.timeScale, AudioListener.pause));
 	}
 
 	[Fact]
@@ -288,6 +291,9 @@ public class GameTests
 		Assert.False(dash.rtg || dash.audio.loop || dash.audio.isPlaying);
 		Run("wait 0.02");
 		Assert.False(dash.rigtturn.gameObject.activeSelf);
+		Click("rtgw");
+		Run("wait 0.4");
+		Assert.True(dash.rigtturn.gameObject.activeSelf && dash.t == 255);
 	}
 
 	[Fact]
@@ -297,11 +303,12 @@ public class GameTests
 		Click("rtgw");
 		Click("ltgw");
 		Assert.True(!dash.rtg && dash.ltg && dash.leftturn.gameObject.activeSelf);
+		Run("wait 0.3");
 		Click("avn");
 		Assert.True(!dash.rtg && !dash.ltg && dash.avar);
-		Run("wait 0.02");
+		Run("wait 0.3");
 		Assert.Contains(Player.drawn, d => d.kind == "Box" && d.style == "rtgw");
-		Assert.True(dash.leftturn.gameObject.activeSelf && dash.rigtturn.gameObject.activeSelf);
+		Assert.True(dash.leftturn.gameObject.activeSelf && dash.rigtturn.gameObject.activeSelf && dash.t == 255);
 		Click("avr");
 		Assert.False(dash.avar || dash.audio.isPlaying);
 	}
@@ -518,6 +525,8 @@ public class GameTests
 		Assert.Single(Player.objects, o => o.name == "raindrop");
 		Output(() => Run("wait 0.32"));
 		Assert.False(Live("raindrop"));
+		rain.particles = new Particle[0];
+		Assert.DoesNotContain("Exception", Output(() => Run("wait 0.02")));
 	}
 
 	[Fact]

@@ -175,11 +175,11 @@ public class advancedcontrolls : MonoBehaviour
 			GUI.color = new Color32(255, 255, 255, 255);
 			if (GUI.Button(new Rect(950, 320, 40, 50), string.Empty, rtgw))
 			{
-				// Starting one signal clears the other's flag, so its blink loop ends after its
-				// current cycle.
+				// Starting one signal clears the other's flag and stops its blink loop.
 				ltg = false;
 				rtg = true;
-				StartCoroutine(Right());
+				StopCoroutine("Left");
+				StartCoroutine("Right");
 				mySource.clip = turnsound;
 				audio.loop = true;
 				mySource.Play();
@@ -209,7 +209,8 @@ public class advancedcontrolls : MonoBehaviour
 			{
 				rtg = false;
 				ltg = true;
-				StartCoroutine(Left());
+				StopCoroutine("Right");
+				StartCoroutine("Left");
 				mySource.clip = turnsound;
 				audio.loop = true;
 				mySource.Play();
@@ -239,7 +240,9 @@ public class advancedcontrolls : MonoBehaviour
 				rtg = false;
 				ltg = false;
 				avar = true;
-				StartCoroutine(Avariyka());
+				StopCoroutine("Right");
+				StopCoroutine("Left");
+				StartCoroutine("Avariyka");
 				mySource.clip = turnsound;
 				audio.loop = true;
 				mySource.Play();

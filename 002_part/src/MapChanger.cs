@@ -309,7 +309,7 @@ public class MapChanger : MonoBehaviour
             GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty, boxstyle);
             AutoResize(480, 320);
             // The "Loading" text is drawn over the scaled full-screen area using the load style.
-            GUI.Box(new Rect(0, 0, Screen.width, Screen.height), "Loading", load);
+            GUI.Box(new Rect(0, 0, 480, 320), "Loading", load);
         }
     }
 

@@ -5,7 +5,8 @@ public class ParticleHit : MonoBehaviour {
 		Particle[] particles =
 			particleEmitter.particles;
 
-		// With no live particles, particles[0] throws.
+		// With no live particles there is no particles[0] to read.
+		if (particles.Length == 0) return;
 		print("Particle" + 1 + "energy is" + particles[0].energy);
 
 		// Energy above maxEnergy is treated as the marker of a surface hit.

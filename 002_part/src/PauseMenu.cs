@@ -47,6 +47,11 @@ public class PauseMenu : MonoBehaviour {
 		// Runs before Start, so theBrain is set before the first OnGUI reads its token count.
 		theBrain = FindObjectOfType(typeof(BrainScript)) as BrainScript;
 	}
+	void OnDestroy () {
+		// Leaving the scene while paused, by any button, must not leave the next scene frozen and silent.
+		Time.timeScale = 1;
+		AudioListener.pause = false;
+	}
 	void  OnGUI (){
 		
 		
@@ -84,8 +89,7 @@ public class PauseMenu : MonoBehaviour {
 			AutoResize(480, 320);
 			if(GUI.Button(new Rect(150, 80, 150, 30) , "" , menu))
 			{
-				// Time.timeScale is not reset before this load, so the next scene starts with
-				// whatever value is set below.
+				// OnDestroy restores time and audio, so the next scene does not start paused.
 				Application.LoadLevel(1);
 			}
 			if(GUI.Button(new Rect(150, 40, 150, 30) , "" , menu))

@@ -36,6 +36,11 @@ public class gui : MonoBehaviour {
 			AudioListener.pause = false;
 		}
 	}
+	void OnDestroy (){
+		// Leaving the scene while paused must not leave the next scene frozen and silent.
+		Time.timeScale = 1;
+		AudioListener.pause = false;
+	}
 	public static void AutoResize(int screenWidth, int screenHeight) {
 		Vector2 ratio = new Vector2(Screen.width / (float)screenWidth,
 		Screen.height/ (float)screenHeight);

@@ -147,7 +147,11 @@ namespace UnityEngine
 		/// <summary>Runs the routine to its first yield at once; the frame loop resumes it.</summary>
 		public void StartCoroutine(IEnumerator routine) => Player.Resume(new Player.Routine { owner = this, body = routine });
 
-		/// <summary>Ends the running coroutines of the method with that name.</summary>
+		/// <summary>Starts the iterator method of that name.</summary>
+		public void StartCoroutine(string methodName) => Player.Resume(new Player.Routine { owner = this, name = methodName,
+			body = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null) });
+
+		/// <summary>Ends the running coroutines that were started by that method name, as Unity does.</summary>
 		public void StopCoroutine(string methodName) => Player.routines.RemoveAll(r => r.owner == this && r.name == methodName);
 
 		public static void print(object message) => Debug.Log(message);

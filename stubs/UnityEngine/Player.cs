@@ -17,8 +17,8 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public IEnumerator body;
 			public float resumeAt;
-			/// <summary>The iterator method's name, from its compiler-made type, e.g. &lt;Right&gt;d__12.</summary>
-			public string name => body.GetType().Name.Split('<', '>')[1];
+			/// <summary>The method's name where it was started by name; only such a routine can be stopped by name.</summary>
+			public string name;
 		}
 
 		/// <summary>One builder per build index; it creates the level's objects.</summary>
@@ -125,7 +125,7 @@ namespace UnityEngine
 		{
 			bool more = false;
 			try { more = r.body.MoveNext(); }
-			catch (Exception e) { Report(e, r.owner, r.name); }
+			catch (Exception e) { Report(e, r.owner, r.body.GetType().Name.Split('<', '>')[1]); }
 			routines.Remove(r);
 			if (!more) return;
 			r.resumeAt = Time.time + (r.body.Current is WaitForSeconds w ? w.seconds : 0);
@@ -164,6 +164,7 @@ namespace UnityEngine
 		{
 			if (obj is Component c)
 			{
+				if (c is MonoBehaviour b && b.awoken) Call(b, "OnDestroy");
 				c.owner.components.Remove(c);
 				c.destroyed = true;
 				return;
@@ -172,6 +173,7 @@ namespace UnityEngine
 			o.transform.parent?.children.Remove(o.transform);
 			foreach (GameObject g in o.Family().ToList())
 			{
+				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().Where(m => m.awoken).ToList()) Call(b, "OnDestroy");
 				objects.Remove(g);
 				g.destroyed = true;
 				g.components.ForEach(k => k.destroyed = true);
