@@ -12,7 +12,7 @@ public class SetScrollSpeed : MonoBehaviour {
 		timer += (((!flipDirection)?
 			(Time.deltaTime * speed)
 			:(Time.deltaTime * -speed)));
-		((Material) renderer.material).SetFloat("_EnvTimer", timer);
+		renderer.material.SetFloat("_EnvTimer", timer);
 	}
 	
 	public virtual void Main (){

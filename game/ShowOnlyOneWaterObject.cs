@@ -34,8 +34,8 @@ public class ShowOnlyOneWaterObject : MonoBehaviour {
 	/// </summary>
 	public virtual void UpdateVisibility ()
 	{
-		((Renderer) nearWaterObject.renderer).enabled = near;
-		((Renderer) farWaterObject.renderer).enabled = !near;
+		nearWaterObject.renderer.enabled = near;
+		farWaterObject.renderer.enabled = !near;
 	}
 	
 	public virtual void Main (){
