@@ -22,7 +22,6 @@ public class Antiroll_Bar : MonoBehaviour
     public virtual void FixedUpdate()
     {
         WheelHit hit;
-        hit = new WheelHit();
         // Travel runs from 0 when fully compressed to 1 when fully extended. A wheel off the
         // ground keeps 1, as if fully extended.
         var travelL = 1f;

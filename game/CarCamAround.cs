@@ -25,13 +25,11 @@ public class CarCamAround : MonoBehaviour {
 		// -135. The angle keeps growing, and Euler accepts any value.
 		wantedRotationAngle = -45 -(rot* 30);
 		var wantedHeightOffset = 1.25f;
-		var currentRotationAngle = transform.eulerAngles.y;
 		var currentHeightOffset = transform.position.y;
-		currentRotationAngle = wantedRotationAngle;
 		// The height eases toward a fixed world height of 1.25, not toward a height relative to
 		// the target.
 		currentHeightOffset =Mathf.Lerp(currentHeightOffset, wantedHeightOffset, heightDamping * Time.deltaTime);
-		var currentRotationOffset = Quaternion.Euler(0, currentRotationAngle, 0);
+		var currentRotationOffset = Quaternion.Euler(0, wantedRotationAngle, 0);
 		var wantedPos = target.position;
 		wantedPos -= currentRotationOffset * Vector3.forward * distance;
 		wantedPos.y = currentHeightOffset;

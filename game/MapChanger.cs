@@ -321,8 +321,7 @@ public class MapChanger : MonoBehaviour
     /// </summary>
     public static void AutoResize(int screenWidth, int screenHeight)
     {
-        Vector2 screenRatio;
-        screenRatio = new Vector2(Screen.width / (float)screenWidth, Screen.height / (float)screenHeight);
+        Vector2 screenRatio = new Vector2(Screen.width / (float)screenWidth, Screen.height / (float)screenHeight);
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(screenRatio.x, screenRatio.y, 1f));
     }
 }
