@@ -34,8 +34,8 @@ public class Breake : MonoBehaviour {
 		xpos = Screen.width / 2 - ((scaledWidth / 2));
 		// A zero scale at the origin makes pixelInset an absolute pixel rectangle measured from
 		// the bottom-left corner.
-		transform.position = new Vector3(0,0,0);
-		transform.localScale =new Vector3(0, 0,0);
+		transform.position = Vector3.zero;
+		transform.localScale = Vector3.zero;
 		((GUITexture) GetComponent("GUITexture")).pixelInset  = new Rect((Screen.width-scaledWidth) / 1.23f,10, scaledWidth,scaledHeight);
 	}
 	

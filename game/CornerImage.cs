@@ -13,10 +13,10 @@ public class CornerImage : MonoBehaviour {
 	{
 		ScaleImage();
 		xpos = Screen.width / 2 - ((scaledWidth / 2));
-		transform.position = new Vector3(0,0,0);
+		transform.position = Vector3.zero;
 		// A zero scale makes the inset absolute pixels, anchored 10 px from the left and 5 px from
 		// the bottom.
-		transform.localScale =new Vector3(0, 0,0);
+		transform.localScale = Vector3.zero;
 		((GUITexture) GetComponent("GUITexture")).pixelInset  = new Rect(10,5, scaledWidth,scaledHeight);
 	}
 	

@@ -13,10 +13,10 @@ public class GazeImageOverlay : MonoBehaviour {
 	{
 		ScaleImage();
 		xpos = Screen.width / 2 - ((scaledWidth / 2));
-		transform.position = new Vector3(0,0,0);
+		transform.position = Vector3.zero;
 		// A zero scale at the origin makes the inset absolute pixels. The image sits 10 px from
 		// the right and bottom edges.
-		transform.localScale =new Vector3(0, 0,0);
+		transform.localScale = Vector3.zero;
 		((GUITexture) GetComponent("GUITexture")).pixelInset  = new Rect(Screen.width - scaledWidth - 10,10, scaledWidth,scaledHeight);
 	}
 	

@@ -13,10 +13,10 @@ public class OffsetImage : MonoBehaviour {
 	{
 		ScaleImage();
 		xpos = Screen.width / 2 - ((scaledWidth / 2));
-		transform.position = new Vector3(0,0,0);
+		transform.position = Vector3.zero;
 		// The inset starts one image width past a 10 px margin, which places it just right of a
 		// same-sized image at x 10.
-		transform.localScale =new Vector3(0, 0,0);
+		transform.localScale = Vector3.zero;
 		((GUITexture) GetComponent("GUITexture")).pixelInset  = new Rect(10+scaledWidth,5, scaledWidth,scaledHeight);
 	}
 	

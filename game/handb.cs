@@ -13,10 +13,10 @@ public class handb : MonoBehaviour {
 	{
 		ScaleImage();
 		xpos = Screen.width / 2 - ((scaledWidth / 2));
-		transform.position = new Vector3(0,0,0);
+		transform.position = Vector3.zero;
 		// A zero scale makes the inset absolute pixels, 10 px from the right edge. The bottom sits
 		// at 2.7 image heights, which is 475 px at 1920x1080.
-		transform.localScale =new Vector3(0, 0,0);
+		transform.localScale = Vector3.zero;
 		((GUITexture) GetComponent("GUITexture")).pixelInset  = new Rect(Screen.width - scaledWidth - 10,(scaledHeight *2.7f), scaledWidth,scaledHeight);
 	}
 	
