@@ -16,7 +16,7 @@ public class PartsTracker : MonoBehaviour
     }
 
 
-    public virtual void OnTriggerEnter(Collider BATTARY)
+    public virtual void OnTriggerEnter(Collider other)
     {
     }
 }

@@ -16,9 +16,9 @@ public class TimeBonus : MonoBehaviour
     }
 
 
-    public virtual void OnTriggerEnter(Collider BATTARY)
+    public virtual void OnTriggerEnter(Collider other)
     {
-        if (BATTARY.gameObject.name == "timeplus")
+        if (other.gameObject.name == "timeplus")
         {
             time.myTimer = time.myTimer + timeplus;
             Object.Destroy(gameObject);

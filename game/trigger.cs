@@ -12,7 +12,7 @@ public class trigger : MonoBehaviour {
 	/// <summary>
 	/// Any collider entering counts as a pickup.
 	/// </summary>
-	void OnTriggerEnter(Collider cub)
+	void OnTriggerEnter(Collider other)
 	{
 		theBrain.MoneyCount = theBrain.MoneyCount + 1;
 		theBrain.token = theBrain.token + 1;

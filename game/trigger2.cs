@@ -9,7 +9,7 @@ public class trigger2 : MonoBehaviour {
 	void Awake () {
 		theBrain = FindObjectOfType(typeof(BrainScript)) as BrainScript;
 	}
-	void OnTriggerEnter(Collider cub)
+	void OnTriggerEnter(Collider other)
 	{
 		// Adds 2 to money but only 1 to token.
 		theBrain.MoneyCount = theBrain.MoneyCount + 2;
