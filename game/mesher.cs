@@ -15,10 +15,10 @@ public class mesher : MonoBehaviour {
 			combine[i].transform = filter.transform.localToWorldMatrix;
 		}
 		filter = (transform.gameObject.AddComponent(typeof(MeshFilter)) as MeshFilter);
-		filter.mesh.CombineMeshes(combine); // 4. combine things.
+		filter.mesh.CombineMeshes(combine);
 		// The merged mesh uses the first child's material, so every child is expected to share it.
 		transform.gameObject.renderer.sharedMaterial = transform.GetChild(0).renderer.sharedMaterial;
 		// Index j assumes each filter sits on a direct child in the same order.
-		for (int j = 0; j < filters.Length; j++) transform.GetChild(j).renderer.enabled = false;  // 5. turn stuff off.
+		for (int j = 0; j < filters.Length; j++) transform.GetChild(j).renderer.enabled = false;
 	}
 }
