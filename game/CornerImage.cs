@@ -35,7 +35,7 @@ public class CornerImage : MonoBehaviour {
 			// then takes the full screen height.
 			scaledHeight = Screen.height;
 			scaledWidth = (int)(scaledHeight * imageRatio);
-		};
+		}
 
 	}
 	

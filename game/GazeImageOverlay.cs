@@ -35,7 +35,7 @@ public class GazeImageOverlay : MonoBehaviour {
 		}else{
 			scaledHeight = Screen.height/2;
 			scaledWidth = (int)(scaledHeight * imageRatio);
-		};
+		}
 		
 	}
 	

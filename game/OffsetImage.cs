@@ -33,7 +33,7 @@ public class OffsetImage : MonoBehaviour {
 		}else{
 			scaledHeight = Screen.height;
 			scaledWidth = (int)(scaledHeight * imageRatio);
-		};
+		}
 		
 	}
 	

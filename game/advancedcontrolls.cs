@@ -319,7 +319,7 @@ public class advancedcontrolls : MonoBehaviour
 		}
 		else if (cameras == 1)
 		{
-			cam1.gameObject.SetActive(false); ;
+			cam1.gameObject.SetActive(false);
 			cam2.gameObject.SetActive(true);
 		}
 

@@ -35,7 +35,7 @@ public class camera : MonoBehaviour {
 		}else{
 			scaledHeight = Screen.height/2;
 			scaledWidth = (int)(scaledHeight * imageRatio);
-		};
+		}
 
 	}
 	

@@ -34,7 +34,7 @@ public class handb : MonoBehaviour {
 		}else{
 			scaledHeight = Screen.height/2;
 			scaledWidth = (int)(scaledHeight * imageRatio);
-		};
+		}
 		
 	}
 	
