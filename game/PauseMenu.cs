@@ -148,7 +148,8 @@ public class PauseMenu : MonoBehaviour {
 			GUI.Label(new Rect(300,200,50,50) , "", tcsgfalse);
 		}
 		
-		// Applied on every GUI event, so pausedg alone decides whether time and audio run.
+		// Applied on every GUI event, so while the scene lasts pausedg alone decides whether time and
+		// audio run; OnDestroy sets them running again when it goes.
 		if(pausedg == 1){
 			Time.timeScale = 0;
 			AudioListener.pause = true;

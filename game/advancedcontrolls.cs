@@ -76,7 +76,8 @@ public class advancedcontrolls : MonoBehaviour
 
 	/// <summary>
 	/// Blinks the right lamp on a 1 s cycle (0.5 s on, 0.5 s off). The flag is checked only once
-	/// per cycle, so clearing rtg ends the loop at the next cycle boundary.
+	/// per cycle, so clearing rtg alone ends the loop at the next cycle boundary; the buttons that
+	/// clear it also stop the loop by name, at once.
 	/// </summary>
 	IEnumerator Right()
 	{
