@@ -31,7 +31,7 @@ public class Breake : MonoBehaviour {
 			scaledHeight = Screen.height;
 			scaledWidth = (int)(scaledHeight * imageRatio);
 		}
-		xpos = Screen.width / 2 - ((scaledWidth / 2));
+		xpos = Screen.width / 2 - scaledWidth / 2;
 		// A zero scale at the origin makes pixelInset an absolute pixel rectangle measured from
 		// the bottom-left corner.
 		transform.position = Vector3.zero;

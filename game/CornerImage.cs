@@ -12,7 +12,7 @@ public class CornerImage : MonoBehaviour {
 	public virtual void Update ()
 	{
 		ScaleImage();
-		xpos = Screen.width / 2 - ((scaledWidth / 2));
+		xpos = Screen.width / 2 - scaledWidth / 2;
 		transform.position = Vector3.zero;
 		// A zero scale makes the inset absolute pixels, anchored 10 px from the left and 5 px from
 		// the bottom.

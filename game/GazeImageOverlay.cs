@@ -12,7 +12,7 @@ public class GazeImageOverlay : MonoBehaviour {
 	public virtual void Update ()
 	{
 		ScaleImage();
-		xpos = Screen.width / 2 - ((scaledWidth / 2));
+		xpos = Screen.width / 2 - scaledWidth / 2;
 		transform.position = Vector3.zero;
 		// A zero scale at the origin makes the inset absolute pixels. The image sits 10 px from
 		// the right and bottom edges.

@@ -12,7 +12,7 @@ public class OffsetImage : MonoBehaviour {
 	public virtual void Update ()
 	{
 		ScaleImage();
-		xpos = Screen.width / 2 - ((scaledWidth / 2));
+		xpos = Screen.width / 2 - scaledWidth / 2;
 		transform.position = Vector3.zero;
 		// The inset starts one image width past a 10 px margin, which places it just right of a
 		// same-sized image at x 10.

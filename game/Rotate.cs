@@ -6,12 +6,12 @@ public class Rotate : MonoBehaviour {
 	public virtual void Start ()
 	{
 		// A random start offset of up to one second's rotation keeps copies from spinning in step.
-		transform.Rotate((speed * Random.Range(0f, 1f)));
+		transform.Rotate(speed * Random.Range(0f, 1f));
 	}
 	
 	public virtual void Update ()
 	{
-		transform.Rotate((speed * Time.deltaTime));
+		transform.Rotate(speed * Time.deltaTime);
 	}
 	
 	public virtual void Main (){

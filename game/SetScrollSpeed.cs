@@ -9,9 +9,9 @@ public class SetScrollSpeed : MonoBehaviour {
 	{
 		// The timer counts up by speed per second, or down when flipped, and is sent to _EnvTimer
 		// every frame.
-		timer += (((!flipDirection)?
+		timer += (!flipDirection)?
 			(Time.deltaTime * speed)
-			:(Time.deltaTime * -speed)));
+			:(Time.deltaTime * -speed);
 		renderer.material.SetFloat("_EnvTimer", timer);
 	}
 	

@@ -12,12 +12,12 @@ public class camera : MonoBehaviour {
 	public virtual void Update ()
 	{
 		ScaleImage();
-		xpos = Screen.width / 2 - ((scaledWidth / 2));
+		xpos = Screen.width / 2 - scaledWidth / 2;
 		transform.position = Vector3.zero;
 		// The inset is centred horizontally, with its bottom at half the screen height minus
 		// height/1.3. At 1920x1080 that is x 480, y about 171.
 		transform.localScale = Vector3.zero;
-		((GUITexture) GetComponent("GUITexture")).pixelInset  = new Rect(Screen.width/2 - ((scaledWidth / 2)),Screen.height/2 - ((scaledHeight / 1.3f)), scaledWidth,scaledHeight);
+		((GUITexture) GetComponent("GUITexture")).pixelInset  = new Rect(Screen.width/2 - scaledWidth / 2,Screen.height/2 - scaledHeight / 1.3f, scaledWidth,scaledHeight);
 	}
 	
 	public virtual void ScaleImage ()

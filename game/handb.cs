@@ -12,7 +12,7 @@ public class handb : MonoBehaviour {
 	public virtual void Update ()
 	{
 		ScaleImage();
-		xpos = Screen.width / 2 - ((scaledWidth / 2));
+		xpos = Screen.width / 2 - scaledWidth / 2;
 		transform.position = Vector3.zero;
 		// A zero scale makes the inset absolute pixels, 10 px from the right edge. The bottom sits
 		// at 2.7 image heights, which is 475 px at 1920x1080.
